@@ -110,11 +110,13 @@ namespace Blync
             this.c = Color.FromName((string)Items[e.Index]);
 
             // This draws the color in a box to the left of the text.
-            g.FillRectangle(new SolidBrush(c),
+            SolidBrush oSwatchBrush = new SolidBrush(c);
+            g.FillRectangle(oSwatchBrush,
                 e.Bounds.X + nMargin,
                 e.Bounds.Y + nMargin + 1.50F,
                 e.Bounds.Width / nBoxWidth - 2 * nMargin,
                 e.Bounds.Height - 4 * nMargin);
+            oSwatchBrush.Dispose();
 
             // This just draws a black border around the box
             g.DrawRectangle(Pens.Black,
@@ -144,7 +146,13 @@ namespace Blync
             sf.Alignment = StringAlignment.Center;
             // Text starts just right of the swatch: 120 / 3 + 10 = 50 pixels. The StringFormat
             // with centre alignment is never passed to DrawString, so it has no effect.
-            g.DrawString(sColorName, f, new SolidBrush(this.ForeColor), e.Bounds.Width / nBoxWidth + 5*nMargin, e.Bounds.Y + 1);
+            SolidBrush oTextBrush = new SolidBrush(this.ForeColor);
+            g.DrawString(sColorName, f, oTextBrush, e.Bounds.Width / nBoxWidth + 5*nMargin, e.Bounds.Y + 1);
+
+            // The font, the string format and the brushes made for this draw are released here.
+            oTextBrush.Dispose();
+            f.Dispose();
+            sf.Dispose();
         }
 
 
