@@ -35,14 +35,14 @@ namespace Blync
             // before the form is ever shown; the returned handle is kept for unregistration.
             pNotificationHandleForUSBDevice = UsbNotification.RegisterUsbDeviceNotification(this.Handle, guidUsbDeviceInterface);
 
-            this.Disposed += new EventHandler(Form1_Disposed);
+            this.Disposed += new EventHandler(BlyncHotPlug_Disposed);
         }
 
         /// <summary>
         /// Calls the section of code needed on clean-up of the form,
         /// including unregistering for notification of USB device changes.
         /// </summary>
-        void Form1_Disposed(object sender, System.EventArgs e)
+        void BlyncHotPlug_Disposed(object sender, System.EventArgs e)
         {
             // The zero check and reset make a second Disposed callback a no-op instead of
             // unregistering twice.
