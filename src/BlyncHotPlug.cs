@@ -65,7 +65,7 @@ namespace Blync
             // The base handler runs first, so default processing of every message happens before
             // the device-change dispatch.
             base.WndProc(ref m);
-                if (m.Msg == WmDeviceChange)
+            if (m.Msg == WmDeviceChange)
             {
                 switch ((int)m.WParam)
                 {
@@ -74,9 +74,9 @@ namespace Blync
                         // the wait gives a newly arrived device time to become ready before
                         // Configure queries it.
                         Thread.Sleep(4000);
-                            // oConfigureForm must be assigned before any arrival or removal
-                            // message arrives, or this call throws.
-                            oConfigureForm.OnUsbDeviceHotPlug();
+                        // oConfigureForm must be assigned before any arrival or removal
+                        // message arrives, or this call throws.
+                        oConfigureForm.OnUsbDeviceHotPlug();
                         break;
                     case DbtDeviceRemoveComplete:
                         oConfigureForm.OnUsbDeviceHotUnplug();
