@@ -139,8 +139,7 @@ namespace Blync
 
             // This is just how we output the text (color name) in the combo box items
             // in the font color it represents
-            Font f = e.Font;
-            f = new Font(f.FontFamily, (float)8.5);
+            Font f = new Font(e.Font.FontFamily, 8.5F);
             StringFormat sf = new StringFormat();
             
             sf.Alignment = StringAlignment.Center;
