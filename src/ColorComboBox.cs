@@ -126,7 +126,7 @@ namespace Blync
                 e.Bounds.Height - 4 * nMargin);
 
             // This is just getting the color name:
-            // e.g. c = Color.red and cname = red
+            // e.g. c = Color.Red and sColorName = Red
             string sColorName = c.Name;
 
             // Again, since we cannot set any system colors to Color.NoColor
