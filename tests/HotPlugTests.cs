@@ -8,6 +8,8 @@ namespace Blync.Tests
     public class HotPlugTests
     {
         private const int WmDeviceChange = 0x0219;
+        private const int DbtDeviceArrival = 0x8000;
+        private const int DbtDeviceRemoveComplete = 0x8004;
 
         private static void SendDeviceChange(BlyncHotPlug oHotPlugForm, int nEvent)
         {
@@ -24,13 +26,13 @@ namespace Blync.Tests
                 oHotPlugForm.oConfigureForm = oConfigureForm;
                 Label lblStatus = oConfigureForm.Controls.OfType<Label>().Single();
 
-                SendDeviceChange(oHotPlugForm, 0x8000);
+                SendDeviceChange(oHotPlugForm, DbtDeviceArrival);
                 Assert.Equal("USB device connected", lblStatus.Text);
 
                 SendDeviceChange(oHotPlugForm, 0x0007);
                 Assert.Equal("USB device connected", lblStatus.Text);
 
-                SendDeviceChange(oHotPlugForm, 0x8004);
+                SendDeviceChange(oHotPlugForm, DbtDeviceRemoveComplete);
                 Assert.Equal("USB device removed", lblStatus.Text);
             }
         }
